@@ -1,0 +1,26 @@
+using Tornevio.FormulaLanguage.Tree;
+using Tornevio.FormulaLanguage.Facts;
+using Tornevio.FormulaLanguage.Run;
+namespace Tornevio.FormulaLanguage.Analysis
+{
+    public enum ConditionValue
+    {
+        Unknown, AlwaysTrue, AlwaysFalse
+    }
+    public static class Tools
+    {
+        /// <summary>
+        /// Classifies a condition by satisfiability, using its CNF and the CNF of its negation.
+        /// </summary>
+        public static ConditionValue AnalyseCondition(this ITree tree)
+        {
+            var tree2 = tree.ToProposition();
+            if (!tree2.ToCnf().IsSatisfiable())
+                return ConditionValue.AlwaysFalse;
+            // If the negation can never be satisfied, the condition holds in every case.
+            if (!new Not<ITree>(tree2).ToCnf().IsSatisfiable())
+                return ConditionValue.AlwaysTrue;
+            return ConditionValue.Unknown;
+        }
+    }
+}
