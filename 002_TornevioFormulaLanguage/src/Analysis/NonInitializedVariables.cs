@@ -107,7 +107,7 @@ namespace Tornevio.FormulaLanguage.Analysis
                     bool initialized;
                     // No entry means no path assigns the variable; false means at least one path
                     // leaves it unassigned.
-                    return new []{new VariableUse(identName, ident.Location, getInput().TryGetValue(identName, out initialized) ? (initialized ? InitializationOn.AllPaths : InitializationOn.AtLeastOnePath) : InitializationOn.NotInitialized)};
+                    return new []{new VariableUse(identName, ident.Location, getInput().TryGetValue(identName, out initialized) ? (initialized ? InitializationOn.AllPaths : InitializationOn.SomePaths) : InitializationOn.NoPath)};
                 case NodeName.Call:
                     if (getProcedure == null)
                         return new VariableUse[0];

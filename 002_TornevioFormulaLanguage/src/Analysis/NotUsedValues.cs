@@ -25,12 +25,12 @@ namespace Tornevio.FormulaLanguage.Analysis
 			{
 				var nodeId = c.Key;
 				var expr = c.Value as Node;
-				if (expr != null && expr.Name.GetClass() == NodeNameClass.Expression)
+				if (expr != null && (expr.Name.GetClass() == NodeClass.Expression || expr.Name == NodeName.Assign))
 				{
 					var children = flowchart.Children[nodeId];
 					// Uses after the node are the join of its successors. A node without
 					// successors gives an empty map, so each assignment there is reported as
-					// NoPaths.
+					// NoPath.
 					result.AddRange(GetExprVariableAssignments(() => Join(children.Select(p => uses[p])), expr, getProcedure, alreadyExplored));
 				}
 			}
@@ -127,8 +127,8 @@ namespace Tornevio.FormulaLanguage.Analysis
 					var name = id.AsString();
 					bool allPaths;
 					// A name mapped to true gives AllPaths, one mapped to false gives SomePaths,
-					// and a missing name gives NoPaths.
-					return new[] { new VariableAssignment(name, id.Location, getOutput().TryGetValue(name, out allPaths) ? allPaths ? ConsumedOn.AllPaths : ConsumedOn.SomePaths : ConsumedOn.NoPaths) };
+					// and a missing name gives NoPath.
+					return new[] { new VariableAssignment(name, id.Location, getOutput().TryGetValue(name, out allPaths) ? allPaths ? ConsumedOn.AllPaths : ConsumedOn.SomePaths : ConsumedOn.NoPath) };
 			}
 			return new VariableAssignment[0];
 		}

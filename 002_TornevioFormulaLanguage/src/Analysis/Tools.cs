@@ -3,10 +3,6 @@ using Tornevio.FormulaLanguage.Facts;
 using Tornevio.FormulaLanguage.Run;
 namespace Tornevio.FormulaLanguage.Analysis
 {
-    public enum ConditionValue
-    {
-        Unknown, AlwaysTrue, AlwaysFalse
-    }
     public static class Tools
     {
         /// <summary>

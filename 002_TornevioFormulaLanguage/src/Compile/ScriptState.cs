@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace Tornevio.FormulaLanguage.Compile
 {
@@ -42,7 +43,17 @@ namespace Tornevio.FormulaLanguage.Compile
                 // Output written by the script is discarded when no writer is given.
                 tw = new StreamWriter(Stream.Null);
             }
-            var res = _methods[path].Invoke(_instance, new object[]{tw});
+            object res;
+            try
+            {
+                res = _methods[path].Invoke(_instance, new object[]{tw});
+            }
+            catch (TargetInvocationException e)
+            {
+                // The script's own error, as the interpreted state raises it.
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
             // A method returning null means the script produced no value.
             return res == null ? null : (FlVariant?)res;
         }

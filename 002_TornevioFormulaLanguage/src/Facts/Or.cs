@@ -57,7 +57,7 @@ namespace Tornevio.FormulaLanguage.Facts
             }
 
             // Result is a disjunction.
-            return new And<TLiteral>(new Or<TLiteral>(Flatten(p.Children.First(), q.Children.First())));
+            return new And<TLiteral>(new Or<TLiteral>(Flatten(new[] { p.Children.First(), q.Children.First() })));
         }
 
         public override And<TLiteral> ToCnf()

@@ -3,36 +3,8 @@ using Tornevio.FormulaLanguage.Tree;
 
 namespace Tornevio.FormulaLanguage.Parse
 {
-/// <summary>
-/// Token numbers are the terminal codes the parse tables and the scanner agree on, so changing a
-/// value breaks both. ERROR and EOF sit below 257 and are passed to the base parser as its special
-/// tokens.
-/// </summary>
-public enum Tokens {ERROR=126, EOF=127, FALSE=257, TRUE=258, IDS=259, FLOAT=260, INT=261, 
-    PI=262, COLON=263, COMMA=264, DASH=265, DQUOTE=266, EQUALS=267, 
-    EXP=268, ID=269, LBRACE=270, LBRACKET=271, LPAREN=272, 
-    PERIOD=273, PLUS=274, QUOTE=275, RBRACE=276, RBRACKET=277, 
-    RPAREN=278, SEMI=279, SLASH=280, STAR=281, UNDERSCORE=282, 
-    PARAMNAME=283, ASSIGN=284, NEQ=285, CONNECT=286, MATH=287, 
-    HASHCOUNT=288, HASHMIN=289, HASHSUM=290, HASHAVE=291, HASHMAX=292, 
-    HASHMUL=293, HASHSTDEV=294, HASHVAR=295, HASHIF=296, HASHNOT=297, 
-    HASHABS=298, HASHPOW=299, HASHEXP=300, HASHROUND=301, HASHSQRT=302, 
-    MODULUS=303, BANG=304, GETL=305, ANDL=306, ORL=307, NOTL=308, 
-    GET=309, LIST=310, EMPTYLIST=311, LT=312, LTE=313, GT=314, 
-    /// <summary>
-    /// The gap after RBROKET is intentional: values 318 to 329 are unassigned, and the following
-    /// tokens start at 330.
-    /// </summary>
-    GTE=315, LBROKET=316, RBROKET=317, CTL=330, IMPLIES=331, DEFAULTVALUE=332, 
-    INTERVALCONSTANT=333, IDENT=334, MODNAME=335, RESOURCETAG=336, ELEMENTTAG=337, 
-    INTERVALIDENT=338, COMMENT=339, START_FORMULA=200, RANGE=201, UMINUS=202, 
-    NOT=203};
     public partial class Parser: ShiftReduceParser<ITree, LexLocation>
     {
-        private static Rule[] rules;
-        private static State[] states;
-        private static string[] nonTerms;
-
         #pragma warning disable 162
 
             /// <summary>
@@ -40,10 +12,51 @@ public enum Tokens {ERROR=126, EOF=127, FALSE=257, TRUE=258, IDS=259, FLOAT=260,
             /// registered first, then states, rules and nonterminal names.
             /// </summary>
             protected override void Initialize() {
-              this.InitSpecialTokens((int)Tokens.ERROR, (int)Tokens.EOF);
+              this.InitSpecialTokens((int)Tokens.error, (int)Tokens.EOF);
               this.InitStates(states);
               this.InitRules(rules);
               this.InitNonTerminals(nonTerms);
+            }
+
+            /// <summary>
+            /// Builds the tree of each rule from the values of its symbols; the rule numbers are
+            /// those of the tables in ShiftReduceParser.Parser.cs.
+            /// </summary>
+            protected override void DoAction(int action) {
+              CurrentSemanticValue = action switch
+              {
+                >= 2 and <= 6 => ReturnResult(NodeName.ReturnResult, Rhs(1), Rhs(2)),
+                7 => tree = (Node)Rhs(1),
+                8 or 10 => new Node(NodeName.List),
+                9 or 11 => ((Node)Rhs(1)).AddChild(Rhs(2)),
+                12 or 13 or 82 or 204 or 306 => Rhs(2),
+                >= 14 and <= 18 => new Node(NodeName.Assign, ((Node)Rhs(1)).Children[0], Rhs(3)),
+                >= 19 and <= 26 => new Node(NodeName.While, Rhs(3), Rhs(5)),
+                27 or 28 or 30 or 55 or 203 or 305 => Rhs(1),
+                29 => new Node(NodeName.Print, Rhs(2)),
+                (>= 31 and <= 46) or (>= 58 and <= 73) => new Node(NodeName.IfElse, Rhs(3), Rhs(5), Rhs(7)),
+                (>= 47 and <= 54) or (>= 74 and <= 81) => new Node(NodeName.If, Rhs(3), Rhs(5)),
+                56 => new Node(NodeName.Break),
+                57 => new Node(NodeName.Continue),
+                (>= 83 and <= 110) or (>= 205 and <= 232) or (>= 307 and <= 370) => new Node(NodeName.Conditional, Rhs(1), Rhs(3), Rhs(5)),
+                >= 111 and <= 114 => new Node(Lexer.Functions[Rhs(1).AsString()], Rhs(3)),
+                >= 115 and <= 130 => new Node(Lexer.Functions[Rhs(1).AsString()], Rhs(3), Rhs(5)),
+                >= 131 and <= 134 => new Node(NodeName.Abs, Rhs(2)),
+                >= 135 and <= 138 => new Node(NodeName.UnaryMinus, Rhs(2)),
+                >= 139 and <= 154 => new Node(NodeName.Pow, Rhs(1), Rhs(3)),
+                >= 155 and <= 170 => Multiplicative(Rhs(1), Rhs(2), Rhs(3)),
+                >= 171 and <= 202 => Additive(Rhs(1), Rhs(2), Rhs(3)),
+                >= 233 and <= 236 => new Node(NodeName.Not, Rhs(2)),
+                >= 237 and <= 252 => Relational(Rhs(1), Rhs(2), Rhs(3)),
+                >= 253 and <= 272 => Equality(Rhs(1), Rhs(2), Rhs(3)),
+                >= 273 and <= 288 => new Node(NodeName.And, Rhs(1), Rhs(3)),
+                >= 289 and <= 304 => new Node(NodeName.Or, Rhs(1), Rhs(3)),
+                371 => new Node(NodeName.Error, Rhs(2)),
+                372 => new Node(NodeName.Identifier, Rhs(1)),
+                373 => new Node(NodeName.Call, Rhs(3)),
+                374 => new Leaf(EscapeString(Rhs(1).AsString()), ((Leaf)Rhs(1)).Location),
+                _ => null,
+              };
             }
         #pragma warning restore 162
     }

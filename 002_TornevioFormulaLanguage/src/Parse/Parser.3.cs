@@ -11,8 +11,6 @@ namespace Tornevio.FormulaLanguage.Parse
 {
   public partial class Parser : ShiftReduceParser<ITree, LexLocation>
   {
-    static Dictionary<int, string> aliasses;
-
     protected override string TerminalToString(int terminal)
     {
       // Aliases take precedence. A token without an enum name is shown as its character instead.

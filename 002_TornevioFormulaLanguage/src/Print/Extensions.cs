@@ -12,7 +12,7 @@ namespace Tornevio.FormulaLanguage.Print
         /// Node overloads can also allow newlines, as statements need; the ITree overloads control
         /// spaces only, as fits a single expression.
         /// </summary>
-        public static string Print(this Node tree, bool allowNewLines, bool allowSpaces)
+        public static string Print(this Node tree, bool allowNewLines = false, bool allowSpaces = true)
         {
             return Printer.PrintToString(tree, allowNewLines, allowSpaces);
         }
@@ -24,7 +24,7 @@ namespace Tornevio.FormulaLanguage.Print
             new Printer(tw).Print(tree, allowNewLines, allowSpaces);
         }
 
-        public static string Print(this ITree tree, bool allowSpaces)
+        public static string Print(this ITree tree, bool allowSpaces = true)
         {
             return Printer.PrintToString(tree, allowSpaces);
         }

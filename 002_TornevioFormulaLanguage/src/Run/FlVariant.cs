@@ -141,7 +141,7 @@ namespace Tornevio.FormulaLanguage.Run
             return v._value == 1;
         }
 
-        public static explicit operator double(FlVariant v)
+        public static implicit operator double(FlVariant v)
         {
             if (v._isBool)
                 throw new Exception(); 
