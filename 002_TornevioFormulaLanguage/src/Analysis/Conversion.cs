@@ -146,9 +146,9 @@ namespace Tornevio.FormulaLanguage.Analysis
                     return flowchart.MoveFocusTo(id, parentWhile.Value).RemoveNode(id);
                 case NodeName.List:
                     // An empty list is bypassed by redirecting its incoming edges to its first
-                    // successor.
+                    // successor, then removed like break and continue.
                     if (node.Children.Count == 0)
-                        return flowchart.MoveFocusTo(id, flowchart.Children[id][0]);
+                        return flowchart.MoveFocusTo(id, flowchart.Children[id][0]).RemoveNode(id);
                     List<NodeId> ids = new List<NodeId>(node.Children.Count);
                     var array = node.Children.Select(c => (Node)c).ToArray();
                     flowchart = array
@@ -265,7 +265,8 @@ namespace Tornevio.FormulaLanguage.Analysis
 
         /// <summary>
         /// Replaces each branch whose condition is constant with a direct edge to the chosen
-        /// successor, restarting after every change because the node set has changed.
+        /// successor, restarting after every change because the node set has changed. The nodes
+        /// this leaves without parents can no longer run, and are removed.
         /// </summary>
         private static Flowchart<Node> Simplify(this Flowchart<Node> flowchart)
         {
@@ -285,6 +286,8 @@ namespace Tornevio.FormulaLanguage.Analysis
                         return flowchart.Parents[id].Aggregate(flowchart, (f, p) => f.AddEdge(p, target)).RemoveNode(id).Simplify();
                     }
                 }
+                if (flowchart.Parents[id].Count == 0)
+                    return flowchart.RemoveNode(id).Simplify();
             }
             return flowchart;
     }

@@ -24,8 +24,9 @@ namespace Tornevio.FormulaLanguage.Analysis
             var outputValues = flowchart.Nodes.Keys.ToDictionary(k => k, k => initialValue);
             outputValues.Add(NodeId.StartNode, initialValue);
             // Topological order lets most nodes see their parents' final values on the first pass,
-            // which cuts down re-queues.
-            var workSet = new Queue<NodeId>(flowchart.TopologicalSort());
+            // which cuts down re-queues. Nodes on cycles are left out of that order, so they are
+            // queued after it.
+            var workSet = new Queue<NodeId>(flowchart.TopologicalSort().Union(flowchart.Nodes.Keys));
             // Mirrors the queue so a node is never queued twice at once.
             var workSetTest = new HashSet<NodeId>(workSet);
             while (workSet.Any())
@@ -64,7 +65,7 @@ namespace Tornevio.FormulaLanguage.Analysis
         {
             var inputValues = flowchart.Nodes.Keys.ToDictionary(k => k, k => initialValue);
             inputValues.Add(NodeId.EndNode, initialValue);
-            var workSet = new Queue<NodeId>(flowchart.TopologicalSort().Reverse());
+            var workSet = new Queue<NodeId>(flowchart.TopologicalSort().Union(flowchart.Nodes.Keys).Reverse());
             var workSetTest = new HashSet<NodeId>(workSet);
             while (workSet.Any())
             {

@@ -75,12 +75,14 @@ namespace Tornevio.FormulaLanguage.Analysis
         }
 
         /// <summary>
-        /// Every parent of 'before' is redirected to 'after', which cuts 'before' off from its
-        /// parents while keeping its own children.
+        /// Every edge from a parent of 'before' is redirected to 'after' (a branch whose two edges
+        /// both lead to 'before' has both moved), which cuts 'before' off from its parents while
+        /// keeping its own children.
         /// </summary>
         public Flowchart<TNode> MoveFocusTo(NodeId before, NodeId after)
         {
-            return Parents[before].Aggregate(this, (f, p) => f.ChangeEdgeTarget(p, before, after));
+            return Parents[before].Aggregate(this, (f, p) => Children[p].Where(c => c == before)
+                .Aggregate(f, (g, c) => g.ChangeEdgeTarget(p, before, after)));
         }
 
         //if node 'start' links to node 'end1' we change it so node 'start' links to node 'end2' afterwards

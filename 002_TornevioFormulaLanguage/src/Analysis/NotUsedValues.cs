@@ -72,6 +72,9 @@ namespace Tornevio.FormulaLanguage.Analysis
 					// a variable counts as read on all paths only if it is read on every path both
 					// inside the callee and after it.
 					return Join(procedure.Children[NodeId.StartNode].Select(p => uses2[p]).Concat(new[] { uses }));
+				// An assignment ends the life of the value before it.
+				case NodeName.Assign:
+					return uses.Remove(node.Children[0].AsString()).Item1;
 				default:
 					return uses;
 			}
