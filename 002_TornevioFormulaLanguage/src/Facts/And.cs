@@ -96,10 +96,10 @@ namespace Tornevio.FormulaLanguage.Facts
 
         public override int CompareTo(IProposition<TLiteral> other)
         {
-            // Propositions of different types are ordered by type GUID. The order is arbitrary but
+            // Propositions of different types are ordered by type name. The order is arbitrary but
             // consistent.
             if (!(other is And<TLiteral>))
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             return base.CompareTo(other);
         }
 

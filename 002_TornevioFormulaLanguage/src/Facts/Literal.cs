@@ -60,10 +60,10 @@ namespace Tornevio.FormulaLanguage.Facts
 
         public int CompareTo(IProposition<TLiteral> other)
         {
-            // Literals are ordered by content, and other kinds by type GUID.
+            // Literals are ordered by content, and other kinds by type name.
             if (!(other is Literal<TLiteral>))
             {
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             }
 
             return Content.CompareTo(((Literal<TLiteral>) other).Content);

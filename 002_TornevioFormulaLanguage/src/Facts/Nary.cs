@@ -44,7 +44,7 @@ namespace Tornevio.FormulaLanguage.Facts
         public virtual int CompareTo(IProposition<TLiteral> other)
         {
             if (!(other is Nary<TLiteral>))
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             return Children.CompareTo(((Nary<TLiteral>)other).Children);
         }
 

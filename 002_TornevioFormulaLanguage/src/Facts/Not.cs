@@ -38,7 +38,7 @@ namespace Tornevio.FormulaLanguage.Facts
         public int CompareTo(IProposition<TLiteral> other)
         {
             if (!(other is Not<TLiteral>))
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             return Inner.CompareTo(((Not<TLiteral>)other).Inner);
         }
 

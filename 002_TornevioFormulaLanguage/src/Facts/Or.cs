@@ -77,11 +77,11 @@ namespace Tornevio.FormulaLanguage.Facts
 
         public override int CompareTo(IProposition<TLiteral> other)
         {
-            // Different proposition kinds are ordered by type GUID, which gives a fixed order
+            // Different proposition kinds are ordered by type name, which gives a fixed order
             // between kinds.
             if (!(other is Or<TLiteral>))
             {
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             }
 
             return base.CompareTo(other);

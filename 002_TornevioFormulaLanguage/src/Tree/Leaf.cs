@@ -64,14 +64,14 @@ namespace Tornevio.FormulaLanguage.Tree
 
         /// <summary>
         /// Orders leaves by value. Against a non-leaf, or between values of different types, it
-        /// falls back to comparing the type GUIDs, which gives a fixed order between kinds but one
+        /// falls back to comparing the type names, which gives a fixed order between kinds but one
         /// with no meaning.
         /// </summary>
         public int CompareTo(ITree other)
         {
             var leaf = other as Leaf;
             if(leaf == null)
-                return this.GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(this.GetType().FullName, other.GetType().FullName);
             return CompareValues(Value, leaf.Value);
         }
 
@@ -95,7 +95,7 @@ namespace Tornevio.FormulaLanguage.Tree
         private static int CompareValues(object val1, object val2)
         {
             if (val1.GetType() != val2.GetType())
-                return val1.GetType().GUID.CompareTo(val2.GetType().GUID);
+                return string.CompareOrdinal(val1.GetType().FullName, val2.GetType().FullName);
             if (val1 is double)
                 return ((double) val1).CompareTo((double) val2);
             if (val1 is bool)

@@ -56,7 +56,7 @@ namespace Tornevio.FormulaLanguage.Tree
         public int CompareTo(ITree other)
         {
             if (!(other is Node))
-                return GetType().GUID.CompareTo(other.GetType().GUID);
+                return string.CompareOrdinal(GetType().FullName, other.GetType().FullName);
             return CompareTo((Node)other);
         }
 
