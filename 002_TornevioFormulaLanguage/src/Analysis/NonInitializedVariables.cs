@@ -72,9 +72,9 @@ namespace Tornevio.FormulaLanguage.Analysis
                     if (flowchart == null)
                         return assignments;
                     var procAssignments = flowchart.Forward((a, n) => Transfer(a, n, getProcedure, alreadyExplored), Join, assignments);
-                    // Joining with the pre-call state as well means callee assignments count as
-                    // all-paths only when every path through the callee also keeps them assigned.
-                    return Join(flowchart.Parents[NodeId.EndNode].Select(p => procAssignments[p]).Concat(new[] { assignments }));
+                    // The callee starts from the pre-call state, so joining its exits gives what is
+                    // assigned after the call: all-paths only when every path through it assigns.
+                    return Join(flowchart.Parents[NodeId.EndNode].Select(p => procAssignments[p]));
                 }
                 case NodeName.Assign:
                     return assignments.Set(node.Children[0].AsString(), true);

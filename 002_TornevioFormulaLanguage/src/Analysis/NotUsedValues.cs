@@ -68,10 +68,9 @@ namespace Tornevio.FormulaLanguage.Analysis
 						return uses;
 					}
 					var uses2 = DataflowAnalysis.Backward(procedure, (a, n) => Transfer(a, n, getProcedure, alreadyExplored), Join, uses);
-					// The result joins the callee's entry states with the state after the call, so
-					// a variable counts as read on all paths only if it is read on every path both
-					// inside the callee and after it.
-					return Join(procedure.Children[NodeId.StartNode].Select(p => uses2[p]).Concat(new[] { uses }));
+					// The callee ends in the state after the call, so its entry state tells what is
+					// read, inside it or after it, before being assigned again.
+					return Join(procedure.Children[NodeId.StartNode].Select(p => uses2[p]));
 				// An assignment ends the life of the value before it.
 				case NodeName.Assign:
 					return uses.Remove(node.Children[0].AsString()).Item1;
