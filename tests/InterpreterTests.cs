@@ -4,6 +4,7 @@ using System.IO;
 using ImmutableCollections;
 using Tornevio.FormulaLanguage.Compile;
 using Tornevio.FormulaLanguage.Parse;
+using Tornevio.FormulaLanguage.Print;
 using Tornevio.FormulaLanguage.Run;
 using Xunit;
 
@@ -32,10 +33,10 @@ public class InterpreterTests
     [Fact]
     public void RunsScriptsOfAFolderWithASubfolder()
     {
-        using (var scripts = new Scripts("main", "x = call(\"lib/f\") + 1; call(\"lib/p\"); x", "lib/f", "y = call(\"g\"); y * 2", "lib/g", "20", "lib/p", "print \"p\";"))
+        using (var scripts = new Scripts("main", "x = call(\"lib/f\") + 1; call(\"lib/p\"); x", "lib/f", "y = call(\"g\"); y * 2", "lib/g", "20", "lib/p", "call(\"q\");", "lib/q", "print \"p\";"))
         {
             var forest = Parser.ParseForest(scripts.Folder);
-            Assert.Equal(new[] { "lib/f", "lib/g", "lib/p", "main" }, new SortedSet<string>(forest.Keys));
+            Assert.Equal(new[] { "lib/f", "lib/g", "lib/p", "lib/q", "main" }, new SortedSet<string>(forest.Keys));
             var output = new StringWriter();
             Assert.Equal(41.0, (double)new LazyScriptLoader(scripts.Folder).CreateNewStateInterpreted().Run("main", output).Value);
             Assert.Equal("p", output.ToString());
@@ -44,6 +45,7 @@ public class InterpreterTests
             Assert.DoesNotContain("call(\"lib/", inlined.ToString());
             Assert.Equal(41.0, (double)new Interpreter(new Dictionary<string, FlVariant>(), (s, l, f) => forest[s]).Run(inlined).ReturnValue.Value);
             Assert.DoesNotContain("call", Parser.LoadTree(scripts["main"], true).ToString());
+            Assert.Equal("print \"p\"; ", new LazyScriptLoader(scripts.Folder).InlineProcedures("lib/p").Print());
             Assert.Equal(41.0, (double)new Interpreter().Run(Parser.LoadTree(scripts["main"], true)).ReturnValue.Value);
         }
     }

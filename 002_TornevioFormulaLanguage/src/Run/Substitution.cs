@@ -331,12 +331,13 @@ namespace Tornevio.FormulaLanguage.Run
                 return MergeStatements(tu.Item2, new Node(NodeName.While, c, list));
             }
             // A procedure call is replaced by the callee's body, without its trailing
-            // ReturnResult.
+            // ReturnResult. The callee is named as in ReplaceCalls.
             case NodeName.Call:
             {
                 var leaf = (Leaf)node.Children[0];
+                var name = node.Children.Count > 1 ? Path.Combine(node.Children[1].AsString(), leaf.AsString()) : leaf.AsString();
                 return new Node(NodeName.List,
-                    procedures((string)leaf.Value, leaf.Location, leaf.FileName).RemoveReturn());
+                    procedures(name, leaf.Location, leaf.FileName).RemoveReturn());
             }
             default:
                 throw new Exception();
