@@ -151,18 +151,20 @@ namespace Tornevio.FormulaLanguage.Print
 		/// </summary>
 		private String MethodName( Node call )
 		{
-			var name = call.AsIdentifier();
-			if ( call.Children.Count > 1 )
-				name = Path.Combine( call.Children[1].AsString(), name );
 			String method;
-			return _methodNames.TryGetValue( name, out method ) ? method : null;
+			return _methodNames.TryGetValue( CalleeName( call ), out method ) ? method : null;
 		}
 
-		private String ProcedureNotFound( Node call )
+		private static String CalleeName( Node call )
+		{
+			var name = call.AsIdentifier();
+			return call.Children.Count > 1 ? Path.Combine( call.Children[1].AsString(), name ) : name;
+		}
+
+		private static String ProcedureNotFound( Node call )
 		{
 			var leaf = (Leaf)call.Children[0];
-			var name = call.Children.Count > 1 ? Path.Combine( call.Children[1].AsString(), leaf.AsString() ) : leaf.AsString();
-			return String.Format( "new ProcedureNotFoundException({0}, {1}, {2})", Literal( name ), LocationCode( leaf.Location ), Literal( leaf.FileName ) );
+			return String.Format( "new ProcedureNotFoundException({0}, {1}, {2})", Literal( CalleeName( call ) ), LocationCode( leaf.Location ), Literal( leaf.FileName ) );
 		}
 
 		private static String UserError( Leaf leaf )
