@@ -152,19 +152,13 @@ namespace Tornevio.FormulaLanguage.Print
 		private String MethodName( Node call )
 		{
 			String method;
-			return _methodNames.TryGetValue( CalleeName( call ), out method ) ? method : null;
-		}
-
-		private static String CalleeName( Node call )
-		{
-			var name = call.AsIdentifier();
-			return call.Children.Count > 1 ? Path.Combine( call.Children[1].AsString(), name ) : name;
+			return _methodNames.TryGetValue( call.CalleeName(), out method ) ? method : null;
 		}
 
 		private static String ProcedureNotFound( Node call )
 		{
 			var leaf = (Leaf)call.Children[0];
-			return String.Format( "new ProcedureNotFoundException({0}, {1}, {2})", Literal( CalleeName( call ) ), LocationCode( leaf.Location ), Literal( leaf.FileName ) );
+			return String.Format( "new ProcedureNotFoundException({0}, {1}, {2})", Literal( call.CalleeName() ), LocationCode( leaf.Location ), Literal( leaf.FileName ) );
 		}
 
 		private static String UserError( Leaf leaf )

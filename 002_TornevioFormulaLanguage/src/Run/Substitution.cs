@@ -42,6 +42,16 @@ namespace Tornevio.FormulaLanguage.Run
         }
 
         /// <summary>
+        /// The name a Call node calls: a second child is the path added by AddPathInfo, under
+        /// which the name is looked up.
+        /// </summary>
+        internal static string CalleeName(this Node call)
+        {
+            var name = call.AsIdentifier();
+            return call.Children.Count > 1 ? Path.Combine(call.Children[1].AsString(), name) : name;
+        }
+
+        /// <summary>
         /// Only a double leaf counts as zero. An integer 0 or a bool leaf is never folded.
         /// </summary>
         private static bool IsZero(this ITree tree)
@@ -335,9 +345,8 @@ namespace Tornevio.FormulaLanguage.Run
             case NodeName.Call:
             {
                 var leaf = (Leaf)node.Children[0];
-                var name = node.Children.Count > 1 ? Path.Combine(node.Children[1].AsString(), leaf.AsString()) : leaf.AsString();
                 return new Node(NodeName.List,
-                    procedures(name, leaf.Location, leaf.FileName).RemoveReturn());
+                    procedures(node.CalleeName(), leaf.Location, leaf.FileName).RemoveReturn());
             }
             default:
                 throw new Exception();
@@ -554,10 +563,7 @@ namespace Tornevio.FormulaLanguage.Run
             if (node.Name == NodeName.Call)
             {
                 var leaf = (Leaf)node.Children[0];
-                var name = (string)leaf.Value;
-                // A second child is the path added by AddPathInfo.
-                if (node.Children.Count > 1)
-                    name = Path.Combine(node.Children[1].AsString(), name);
+                var name = node.CalleeName();
                 var otherProcedure = procedures(name, leaf.Location, leaf.FileName);
                 if (otherProcedure.Name != NodeName.List)
                     throw new Exception();
