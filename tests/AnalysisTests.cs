@@ -34,6 +34,7 @@ public class AnalysisTests
         Assert.Equal("x:NoPath", Uses("if (false) { x = 1; } y = x;"));
         Assert.Equal("c:NoPath x:SomePaths", Uses("while (c) { x = 1; } y = x;"));
         Assert.Equal("x:AllPaths x:AllPaths x:AllPaths", Uses("x = 0; while (x < 3) { x = x + 1; } y = x;"));
+        Assert.Equal("c:NoPath k:AllPaths", Uses("k = 5; while (c) { } y = k;"));
     }
 
     [Fact]
@@ -42,6 +43,8 @@ public class AnalysisTests
         Assert.Equal("x1:NoPath x8:AllPaths y15:NoPath", Assignments("x = 1; x = 2; y = x;"));
         Assert.Equal("x1:SomePaths x17:AllPaths y26:NoPath", Assignments("x = 1; if (c) { x = 2; } y = x;"));
         Assert.Equal("x1:AllPaths x24:AllPaths y37:NoPath", Assignments("x = 0; while (x < 3) { x = x + 1; } y = x;"));
+        Assert.Equal("k1:AllPaths y22:NoPath", Assignments("k = 5; while (c) { } y = k;"));
+        Assert.Equal("x16:AllPaths y23:NoPath", Assignments("while (true) { x = 1; y = x; }"));
     }
 
     [Fact]

@@ -34,6 +34,8 @@ public class RewriteAndFactsTests
         var known = Expression("a && b").ToProposition().ToCnf();
         Assert.Equal("true", Expression("a || c").ToProposition().ToCnf().SimplifyCnfKnowing(known).ToTree().Print());
         Assert.Equal("c", Expression("!a || c").ToProposition().ToCnf().SimplifyCnfKnowing(known).ToTree().Print());
+        Assert.Equal("!a && (!a || !c) && (!a || !d)", Expression("!a || !c && !d").ToProposition().ToCnf()
+            .SimplifyCnfKnowing(Expression("(a || b) && (c || d)").ToProposition().ToCnf()).ToTree().Print());
     }
 
     [Fact]
@@ -42,6 +44,8 @@ public class RewriteAndFactsTests
         var tree = (Node)Parser.ParseString("if (a && b) if (a) x = 1; else x = 2; else if (a) x = 3; else x = 4;").Children[0];
         Assert.Equal("if (a && b) if (true) x = 1; else x = 2; else if (a) x = 3; else x = 4; ", ((Node)tree.SimplifyIfElseConditions()).Print());
         Assert.Equal("if (a && b) x = 1; else if (a) x = 3; else x = 4; ", ((Node)tree.EliminateIfElseConditions()).Print());
+        Assert.Equal("if (p) if (false) x = 1; else x = 2; else x = 3; ",
+            ((Node)Parser.ParseString("if (p) if (!p) x = 1; else x = 2; else x = 3;").Children[0].SimplifyIfElseConditions()).Print());
         Assert.Null(Parser.ParseString("if (a && !a) x = 1;").Children[0].EliminateIfElseConditions());
     }
 

@@ -29,13 +29,19 @@ namespace Tornevio.FormulaLanguage.Analysis
             var workSet = new Queue<NodeId>(flowchart.TopologicalSort().Union(flowchart.Nodes.Keys));
             // Mirrors the queue so a node is never queued twice at once.
             var workSetTest = new HashSet<NodeId>(workSet);
+            // Only computed parents are joined: a loop's back edge holds nothing before the body
+            // is analysed. A node with none waits; it is queued again when a parent is computed.
+            var computed = new HashSet<NodeId> { NodeId.StartNode };
             while (workSet.Any())
             {
                 var node = workSet.Dequeue();
                 workSetTest.Remove(node);
-                var input = join(flowchart.Parents[node].Select(c => outputValues[c]));
+                var parents = flowchart.Parents[node].Where(computed.Contains).ToList();
+                if (!parents.Any())
+                    continue;
+                var input = join(parents.Select(c => outputValues[c]));
                 var output = transfer(input, flowchart.Nodes[node]);
-                if (!output.Equals(outputValues[node]))
+                if (computed.Add(node) | !output.Equals(outputValues[node]))
                 {
                     outputValues[node] = output;
                     foreach (var child in flowchart.Children[node])
@@ -67,13 +73,25 @@ namespace Tornevio.FormulaLanguage.Analysis
             inputValues.Add(NodeId.EndNode, initialValue);
             var workSet = new Queue<NodeId>(flowchart.TopologicalSort().Union(flowchart.Nodes.Keys).Reverse());
             var workSetTest = new HashSet<NodeId>(workSet);
+            // Nodes that never reach EndNode (an endless loop) have no child that will be
+            // computed, so they do not wait.
+            var reachEnd = new HashSet<NodeId> { NodeId.EndNode };
+            var pending = new Stack<NodeId>(reachEnd);
+            while (pending.Any())
+                foreach (var parent in flowchart.Parents[pending.Pop()])
+                    if (reachEnd.Add(parent))
+                        pending.Push(parent);
+            var computed = new HashSet<NodeId>(flowchart.Nodes.Keys.Except(reachEnd)) { NodeId.EndNode };
             while (workSet.Any())
             {
                 var node = workSet.Dequeue();
                 workSetTest.Remove(node);
-                var output = join(flowchart.Children[node].Select(c => inputValues[c]));
+                var children = flowchart.Children[node].Where(computed.Contains).ToList();
+                if (!children.Any())
+                    continue;
+                var output = join(children.Select(c => inputValues[c]));
                 var input = transfer(output, flowchart.Nodes[node]);
-                if (!input.Equals(inputValues[node]))
+                if (computed.Add(node) | !input.Equals(inputValues[node]))
                 {
                     inputValues[node] = input;
                     // Reverse iteration, parents are the "children" here.

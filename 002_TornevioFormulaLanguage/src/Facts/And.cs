@@ -42,13 +42,15 @@ namespace Tornevio.FormulaLanguage.Facts
 
             var children = GetChildrenCnf();
             // Keep only literals that leave this formula satisfiable when added as a unit clause.
-            // For each one, propagate it, then recurse on the remaining facts. The results of all
-            // cases merge into one set, so shared clauses collapse.
-            var newChildren = people.Where(literal => 
+            // For each one, propagate it, then recurse on the remaining facts; a case that the
+            // remaining facts rule out is dropped. The results of all cases merge into one set, so
+            // shared clauses collapse. With no case left the facts rule this formula out: false.
+            var cases = people.Where(literal => 
                new And<TLiteral>(Children.Add(literal.ToCnf().Children.First()).Item1).IsSatisfiable())
-               .SelectMany(literal => UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts).Children);
+               .Select(literal => UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts))
+               .Where(c => c.IsSatisfiable()).ToList();
 
-            return new And<TLiteral>(newChildren);
+            return cases.Any() ? new And<TLiteral>(cases.SelectMany(c => c.Children)) : new And<TLiteral>(new Or<TLiteral>());
         }
 
         public override bool IsCnf
