@@ -42,13 +42,13 @@ namespace Tornevio.FormulaLanguage.Facts
 
             var children = GetChildrenCnf();
             // Keep only literals that leave this formula satisfiable when added as a unit clause.
-            // For each one, propagate it, then recurse on the remaining facts; a case that the
-            // remaining facts rule out is dropped. The results of all cases merge into one set, so
-            // shared clauses collapse. With no case left the facts rule this formula out: false.
+            // For each one, propagate it, then recurse on the remaining facts; a case that comes
+            // back false (an empty clause) is dropped. The results of all cases merge into one set,
+            // so shared clauses collapse. With no case left the facts rule this formula out: false.
             var cases = people.Where(literal => 
                new And<TLiteral>(Children.Add(literal.ToCnf().Children.First()).Item1).IsSatisfiable())
                .Select(literal => UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts))
-               .Where(c => c.IsSatisfiable()).ToList();
+               .Where(c => c.GetChildrenCnf().All(clause => clause.Children.Any())).ToList();
 
             return cases.Any() ? new And<TLiteral>(cases.SelectMany(c => c.Children)) : new And<TLiteral>(new Or<TLiteral>());
         }
