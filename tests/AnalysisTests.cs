@@ -64,6 +64,8 @@ public class AnalysisTests
         var always = Parser.ParseString("if (c || !c) { x = 1; } else { x = 2; } while (false) { y = 1; }").ToFlowchart(false);
         Assert.True(always.IsCoherent());
         Assert.Equal(new[] { "x = 1; " }, always.Nodes.Values.Select(n => n.ToString()));
+        var inner = Parser.ParseString("if (c) { if (true) { x = 1; } } else { x = 2; }").ToFlowchart(false);
+        Assert.Equal(new[] { "x = 1; ", "x = 2; " }, inner.Children[inner.Children[NodeId.StartNode][0]].Select(i => inner.Nodes[i].ToString()));
 
         var loop = Parser.ParseString("while (c) { x = 1; if (d) { break; } continue; }").ToFlowchart(false);
         Assert.True(loop.IsCoherent());

@@ -38,6 +38,10 @@ public class CollectionsTests
         Assert.False(s.IsSubsetOf(new[] { 1, 3 }));
         Assert.True(s.IsSupersetOf(new[] { 1, 5 }));
         Assert.True(s.IsProperSupersetOf(new[] { 1, 5 }));
+        Assert.Equal(new[] { 1, 2, 5 }, s.SymmetricExceptWith(new[] { 2, 3, 2 }));
+        Assert.False(s.IsProperSubsetOf(new[] { 1, 3, 5, 5 }));
+        Assert.False(s.IsProperSupersetOf(new[] { 1, 3, 5, 1 }));
+        Assert.True(s.IsProperSupersetOf(new[] { 1, 1, 1 }));
     }
 
     [Fact]

@@ -14,6 +14,7 @@ public class CompiledTests
         "mixed", "x = start * 2; flag = x > 3 && true; flag ? x : -x",
         "broken", "call(\"nothere\");",
         "misuse", "total = 1; y = call(\"greet\") + 1;",
+        "stops", "error \"stop\"; total = 1;",
     };
 
     [Fact]
@@ -57,6 +58,7 @@ public class CompiledTests
             var state = new LazyScriptLoader(scripts.Folder).CreateNewStateCompiled(false);
             Assert.Throws<ProcedureNotFoundException>(() => state.Run("broken"));
             Assert.Throws<NotAFunctionException>(() => state.Run("misuse"));
+            Assert.Throws<UserErrorException>(() => state.Run("stops"));
             Assert.Throws<UnitializedVariableException>(() => state.Run("mixed"));
             state["start"] = true;
             Assert.ThrowsAny<Exception>(() => state.Run("mixed"));

@@ -33,10 +33,11 @@ public class InterpreterTests
     [Fact]
     public void RunsScriptsOfAFolderWithASubfolder()
     {
-        using (var scripts = new Scripts("main", "x = call(\"lib/f\") + 1; call(\"lib/p\"); x", "lib/f", "y = call(\"g\"); y * 2", "lib/g", "20", "lib/p", "call(\"q\");", "lib/q", "print \"p\";"))
+        using (var scripts = new Scripts("main", "x = call(\"lib/f\") + 1; call(\"lib/p\"); x", "lib/f", "y = call(\"g\"); y * 2", "lib/g", "20", "lib/p", "call(\"q\");", "lib/q", "print \"p\";", ".hidden/lib/h", "1"))
         {
             var forest = Parser.ParseForest(scripts.Folder);
             Assert.Equal(new[] { "lib/f", "lib/g", "lib/p", "lib/q", "main" }, new SortedSet<string>(forest.Keys));
+            Assert.Equal(forest.Keys, Parser.ParseForest(scripts.Folder + Path.DirectorySeparatorChar).Keys);
             var output = new StringWriter();
             Assert.Equal(41.0, (double)new LazyScriptLoader(scripts.Folder).CreateNewStateInterpreted().Run("main", output).Value);
             Assert.Equal("p", output.ToString());

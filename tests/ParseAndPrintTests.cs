@@ -18,6 +18,10 @@ public class ParseAndPrintTests
         Assert.Contains("} else if (y == 1)\n    x = 0;\nelse {\n    x = maxabs(-3, 2)%2^(3^2);\n}", laidOut.Replace("\r", ""));
         Assert.Equal(tree, Parser.ParseString(laidOut));
         Assert.Equal(tree, Parser.ParseString(tree.Print(false, false)));
+        var blocks = Parser.ParseString("if (a) { if (b) x = 1; else if (c) x = 2; } else { y = 2; } if (a) { x = 1; } while (a) { x = 1; } if (a) { if (b) x = 1; } else y = 2; z = aaaaaaaaaa + bbbbbbbbbbbb + cccccccccccccc + dddddddddddddd;");
+        Assert.Equal("if (a) { if (b) x = 1; else if (c) x = 2; } else { y = 2; } if (a) { x = 1; } while (a) { x = 1; } if (a) { if (b) x = 1; } else y = 2; " +
+            "z = aaaaaaaaaa + bbbbbbbbbbbb + cccccccccccccc + dddddddddddddd; ", blocks.Print());
+        Assert.Equal(blocks, Parser.ParseString(blocks.Print()));
     }
 
     [Fact]
@@ -33,6 +37,7 @@ public class ParseAndPrintTests
         var pow = (Node)((Node)sub.Children[0]).Children[0];
         Assert.Equal(new Node(NodeName.Pow, new Leaf(2.0), new Node(NodeName.Pow, new Leaf(3.0), new Leaf(2.0))), pow);
         Assert.Equal("a\"b\\c", ((Node)tree.Children[1]).AsIdentifier());
+        Assert.Equal("a\\nb\\", ((Node)Parser.ParseString("print \"a\\\\nb\\\\\";").Children[0]).AsIdentifier());
         Assert.Equal(new[] { NodeName.Assign, NodeName.Print, NodeName.Call, NodeName.Error, NodeName.ReturnResult },
             tree.Children.Select(c => ((Node)c).Name).ToArray());
         Assert.True(Parser.ParseString("1.5").IsSingleConstant());

@@ -34,17 +34,19 @@ public class RewriteAndFactsTests
         var known = Expression("a && b").ToProposition().ToCnf();
         Assert.Equal("true", Expression("a || c").ToProposition().ToCnf().SimplifyCnfKnowing(known).ToTree().Print());
         Assert.Equal("c", Expression("!a || c").ToProposition().ToCnf().SimplifyCnfKnowing(known).ToTree().Print());
-        Assert.Equal("!a && (!a || !c) && (!a || !d)", Expression("!a || !c && !d").ToProposition().ToCnf()
+        Assert.Equal("!a", Expression("!a || !c && !d").ToProposition().ToCnf()
             .SimplifyCnfKnowing(Expression("(a || b) && (c || d)").ToProposition().ToCnf()).ToTree().Print());
+        Assert.Equal("(c || !a) && (d || !b)", Expression("(!a || c) && (!b || d)").ToProposition().ToCnf()
+            .SimplifyCnfKnowing(Expression("a || b").ToProposition().ToCnf()).ToTree().Print());
     }
 
     [Fact]
     public void ImpliedConditionsAreSimplifiedAndEliminated()
     {
         var tree = (Node)Parser.ParseString("if (a && b) if (a) x = 1; else x = 2; else if (a) x = 3; else x = 4;").Children[0];
-        Assert.Equal("if (a && b) if (true) x = 1; else x = 2; else if (a) x = 3; else x = 4; ", ((Node)tree.SimplifyIfElseConditions()).Print());
+        Assert.Equal("if (a && b) { if (true) x = 1; else x = 2; } else if (a) x = 3; else x = 4; ", ((Node)tree.SimplifyIfElseConditions()).Print());
         Assert.Equal("if (a && b) x = 1; else if (a) x = 3; else x = 4; ", ((Node)tree.EliminateIfElseConditions()).Print());
-        Assert.Equal("if (p) if (false) x = 1; else x = 2; else x = 3; ",
+        Assert.Equal("if (p) { if (false) x = 1; else x = 2; } else x = 3; ",
             ((Node)Parser.ParseString("if (p) if (!p) x = 1; else x = 2; else x = 3;").Children[0].SimplifyIfElseConditions()).Print());
         Assert.Null(Parser.ParseString("if (a && !a) x = 1;").Children[0].EliminateIfElseConditions());
     }
@@ -68,8 +70,7 @@ public class RewriteAndFactsTests
         var procedures = new Dictionary<string, Node> { { "f", Parser.ParseString("t = 2; t * 3") }, { "p", Parser.ParseString("z = 5;") } };
         var main = Parser.ParseString("call(\"p\"); y = call(\"f\") + 1; while (call(\"f\") < y) { y = y - 1; } y");
         var inlined = main.InlineProcedures((name, location, file) => procedures[name], new HashSet<string>());
-        Assert.Equal("z = 5; t = 2; __f1 = t*3; y = __f1 + 1; t = 2; __f2 = t*3; while (__f2 < y) { y = y - 1; t = 2; __f2 = t*3; }\ny",
-            inlined.Print().Replace("\r", ""));
+        Assert.Equal("z = 5; t = 2; __f1 = t*3; y = __f1 + 1; t = 2; __f2 = t*3; while (__f2 < y) { y = y - 1; t = 2; __f2 = t*3; } y", inlined.Print());
         Assert.Equal(6.0, (double)new Interpreter().Run(inlined).ReturnValue.Value);
         Assert.Throws<NotAFunctionException>(() => main.InlineProcedures((name, location, file) => procedures["p"], new HashSet<string>()));
     }

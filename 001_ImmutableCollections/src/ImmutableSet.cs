@@ -69,7 +69,7 @@ namespace ImmutableCollections
         }
         public override ISetImmutable<T> SymmetricExceptWith(IEnumerable<T> other)
         {
-            return other.Aggregate(WeakThis, (s, x) => (s.Contains(x) ? s.Remove(x) : s.Add(x)).Item1);
+            return Empty.UnionWith(other).Aggregate(WeakThis, (s, x) => (s.Contains(x) ? s.Remove(x) : s.Add(x)).Item1);
         }
         public override int CompareTo(ISetImmutable<T> other)
         {
@@ -85,13 +85,12 @@ namespace ImmutableCollections
         }
         public override bool IsProperSubsetOf(IEnumerable<T> other)
         {
-            // Counting the other sequence enumerates it a second time, and duplicates in it raise
-            // the count above the number of distinct items.
-            return IsSubsetOf(other) && Count != other.Count();
+            // The other sequence's distinct items are counted, so duplicates in it do not count twice.
+            return IsSubsetOf(other) && Count != Empty.UnionWith(other).Count;
         }
         public override bool IsProperSupersetOf(IEnumerable<T> other)
         {
-            return IsSupersetOf(other) && Count != other.Count();
+            return IsSupersetOf(other) && Count != Empty.UnionWith(other).Count;
         }
         public override bool Overlaps(IEnumerable<T> other)
         {

@@ -281,9 +281,10 @@ namespace Tornevio.FormulaLanguage.Analysis
                     if (conditionValue != ConditionValue.Unknown)
                     {
                         // Index 0 is the true or body edge and index 1 is the false or exit edge,
-                        // which matches the order in which Expand added them.
+                        // which matches the order in which Expand added them. The parents' edges
+                        // are moved in place, so a parent branch keeps its own edge order.
                         NodeId target = flowchart.Children[id][conditionValue == ConditionValue.AlwaysTrue ? 0 : 1];
-                        return flowchart.Parents[id].Aggregate(flowchart, (f, p) => f.AddEdge(p, target)).RemoveNode(id).Simplify();
+                        return flowchart.MoveFocusTo(id, target).RemoveNode(id).Simplify();
                     }
                 }
                 if (flowchart.Parents[id].Count == 0)

@@ -47,10 +47,11 @@ namespace Tornevio.FormulaLanguage.Compile
             param.ReferencedAssemblies.Add(Assembly.GetAssembly(typeof(FlVariant)).Location);
             var results = compiler.CompileAssemblyFromSource(param, new StreamReader(ms).ReadToEnd());
 
-            if (results.Errors.Count != 0)
+            if (results.Errors.HasErrors)
             {
-                // Only the first compiler error is reported.
-                throw new Exception(results.Errors[0].ErrorText);
+                // Only the first compiler error is reported; warnings, such as unreachable code
+                // after a break or an error, do not stop the compilation.
+                throw new Exception(results.Errors.Cast<CompilerError>().First(e => !e.IsWarning).ErrorText);
             }
 
             _resultType = results.CompiledAssembly.GetType(ns + "." + classN);

@@ -41,16 +41,24 @@ namespace Tornevio.FormulaLanguage.Facts
             var otherKnownFacts = new And<TLiteral>(knowledge.Skip(1));
 
             var children = GetChildrenCnf();
-            // Keep only literals that leave this formula satisfiable when added as a unit clause.
-            // For each one, propagate it, then recurse on the remaining facts; a case that comes
-            // back false (an empty clause) is dropped. The results of all cases merge into one set,
-            // so shared clauses collapse. With no case left the facts rule this formula out: false.
-            var cases = people.Where(literal => 
-               new And<TLiteral>(Children.Add(literal.ToCnf().Children.First()).Item1).IsSatisfiable())
-               .Select(literal => UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts))
-               .Where(c => c.GetChildrenCnf().All(clause => clause.Children.Any())).ToList();
-
-            return cases.Any() ? new And<TLiteral>(cases.SelectMany(c => c.Children)) : new And<TLiteral>(new Or<TLiteral>());
+            // Each literal of the first known clause is a case, and the facts say that one of them
+            // holds. A case propagates its literal, then recurses on the remaining facts; it is
+            // false (an empty clause) when its literal leaves this formula unsatisfiable. A case
+            // holds only where its literal does, so a clause is guarded by the inverse of its case's
+            // literal unless each case that is not false holds the clause or has its literal in it.
+            // A clause that contains another one adds nothing. With every case false the facts rule
+            // this formula out: false.
+            var cases = people.Select(literal => Tuple.Create(literal,
+               new And<TLiteral>(Children.Add(literal.ToCnf().Children.First()).Item1).IsSatisfiable()
+                   ? UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts).GetChildrenCnf().ToList()
+                   : new List<Or<TLiteral>> { new Or<TLiteral>() })).ToList();
+            var open = cases.Where(c => c.Item2.All(clause => clause.Children.Any())).ToList();
+            if (!open.Any())
+                return new And<TLiteral>(new Or<TLiteral>());
+            var clauses = cases.SelectMany(c => c.Item2.Select(clause =>
+                open.All(o => o.Item2.Contains(clause) || clause.Children.Contains(o.Item1))
+                    ? clause : new Or<TLiteral>(clause.Children.Add(c.Item1.Invert()).Item1))).ToList();
+            return new And<TLiteral>(clauses.Where(c => !clauses.Any(d => d.Children.Count < c.Children.Count && d.Children.IsSubsetOf(c.Children))));
         }
 
         public override bool IsCnf

@@ -24,24 +24,23 @@ namespace Tornevio.FormulaLanguage.Parse
 
     static string EscapeString(string str)
     {
-      // \" and \n are resolved first, so the loop below only ever sees backslashes that must come
-      // in doubled pairs.
-      str = str.Replace("\\\"", "\"").Replace("\\n", "\r\n");
+      // Escapes are read left to right, so the backslash that an escaped backslash leaves is
+      // never read as the start of \" or \n. Example: a\\b becomes a\b, while a\b or a trailing \
+      // throws with the offending escape as the message.
       int n = str.IndexOf('\\');
       while (n != -1)
       {
         if (n == str.Length - 1)
           throw new Exception(str.Substring(n, 1));
-        if (str[n + 1] != '\\')
+        if (str[n + 1] != '\\' && str[n + 1] != '"' && str[n + 1] != 'n')
           throw new Exception(str.Substring(n, 2));
-        // Skips both characters of the pair, so "\\\\" is read as two pairs and not as overlapping
+        var escaped = str[n + 1] == 'n' ? "\r\n" : str.Substring(n + 1, 1);
+        str = str.Substring(0, n) + escaped + str.Substring(n + 2);
+        // Goes on after the escaped text, so "\\\\" is read as two pairs and not as overlapping
         // ones.
-        n = str.IndexOf('\\', n + 2);
+        n = str.IndexOf('\\', n + escaped.Length);
       }
-      // Runs only after every backslash has been confirmed to start a "\\" pair, so each pair
-      // collapses to one backslash. Example: a\\b becomes a\b, while a\b or a trailing \ throws
-      // with the offending escape as the message.
-      return str.Replace("\\\\", "\\");
+      return str;
     }
 
     /// <summary>
@@ -158,8 +157,9 @@ namespace Tornevio.FormulaLanguage.Parse
     {
       var dictionary = new Dictionary<string, Node>();
       root = Path.GetFullPath(root);
-      // The +1 drops the separator after the root, so root C:\f and file C:\f\a\b.fl leave a\b.fl.
-      int rootLength = root.Length + 1;
+      // The +1 drops the separator after the root, so root C:\f and file C:\f\a\b.fl leave a\b.fl. A
+      // root that ends with a separator, such as C:\ or f/, has it counted once.
+      int rootLength = root.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length + 1;
       var filenames = GetFilesInVisibleDirectories(root);
       foreach (var filename in filenames)
       {
@@ -210,10 +210,16 @@ namespace Tornevio.FormulaLanguage.Parse
 
     private static IEnumerable<string> GetFilesInVisibleDirectories(String path)
     {
-      // Only hidden directories are filtered out. The root is appended afterwards, so its own .fl
-      // files are included even when the root itself is hidden.
+      // Hidden directories, and those inside one under the root, are filtered out. The root is
+      // appended afterwards, so its own .fl files are included even when the root itself is hidden.
       return Directory.EnumerateDirectories(path, "*", SearchOption.AllDirectories).Select(d => new DirectoryInfo(d))
-                      .Where(d => (d.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden).Select(d => d.FullName)
+                      .Where(d =>
+                      {
+                        for (var p = d; p.FullName.Length > path.Length; p = p.Parent)
+                          if ((p.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
+                            return false;
+                        return true;
+                      }).Select(d => d.FullName)
                       .Concat(new[] { path })
                       .SelectMany(d => Directory.EnumerateFiles(d, "*.fl", SearchOption.TopDirectoryOnly));
     }

@@ -91,9 +91,9 @@ namespace Tornevio.FormulaLanguage.Print
 				_tw.Write( ' ' );
 		}
 
-		private Boolean PrintBlock( Node node, Boolean allowSpaces )
+		private Boolean PrintBlock( Node node, Boolean allowSpaces, Boolean isIfOfIfElse )
 		{
-			if ( node.Name == NodeName.List )
+			if ( node.Name == NodeName.List || isIfOfIfElse && ( node.Name == NodeName.If || node.Name == NodeName.IfElse ) )
 			{
 				_tw.Write( "{ " );
 				PrintStatement( node, -1, allowSpaces );
@@ -114,10 +114,10 @@ namespace Tornevio.FormulaLanguage.Print
 		private Boolean PrintBlock( Node node, Int32 indentation, Boolean allowSpaces, Boolean sequence = false, Boolean isIfOfIfElse = false )
 		{
 			if ( indentation < 0 )
-				return PrintBlock( node, allowSpaces );
+				return PrintBlock( node, allowSpaces, isIfOfIfElse );
 
-			// The if-branch of an if-else is braced even when it is a single if, so a later else
-			// cannot attach to the inner if.
+			// The if-branch of an if-else is braced even when it is a single if, on one line too, so
+			// a later else cannot attach to the inner if.
 			if ( node.Name == NodeName.List || isIfOfIfElse && ( node.Name == NodeName.If || node.Name == NodeName.IfElse ) )
 			{
 				_tw.WriteLine( " {" );
@@ -196,7 +196,7 @@ namespace Tornevio.FormulaLanguage.Print
 				{
 					PrintConditionalHeader( node, indentation, allowSpaces );
 					if ( PrintBlock( (Node)node.Children[1], indentation, allowSpaces ) )
-						_tw.WriteLine();
+						_tw.Write( indentation < 0? " ": _tw.NewLine );
 					break;
 				}
 			case NodeName.IfElse:
@@ -218,13 +218,13 @@ namespace Tornevio.FormulaLanguage.Print
 					// An else followed by if or if-else stays on the same line as "else if"
 					// instead of being indented as a new block.
 					if ( PrintBlock( block2, indentation, allowSpaces, sequence: block2.Name == NodeName.If || block2.Name == NodeName.IfElse ) )
-						_tw.WriteLine();
+						_tw.Write( indentation < 0? " ": _tw.NewLine );
 					break;
 				}
 			case NodeName.While:
 				PrintConditionalHeader( node, indentation, allowSpaces );
 				if ( PrintBlock( (Node)node.Children[1], indentation, allowSpaces ) )
-					_tw.WriteLine();
+					_tw.Write( indentation < 0? " ": _tw.NewLine );
 				break;
 			case NodeName.Assign:
 				// The target is wrapped as an identifier node so it gets the same quoting rules as
@@ -234,8 +234,8 @@ namespace Tornevio.FormulaLanguage.Print
 				_tw.Write( node.Name.GetStatementParts()[0] );
 				_tw.Write( ' ' );
 				// The value is indented one tab deeper so continuation lines sit inside the
-				// assignment.
-				PrintExpression( node.Children[1], indentation + TabSize, true, allowSpaces );
+				// assignment; on one line it stays on one line.
+				PrintExpression( node.Children[1], indentation < 0? -1: indentation + TabSize, true, allowSpaces );
 				printNewStatement();
 				break;
 			case NodeName.ReturnResult:

@@ -28,13 +28,8 @@ namespace Tornevio.FormulaLanguage.Print
 			this._fieldNames = fieldNames;
 		}
 
-		/// <summary>
-		/// Warnings are disabled because CompiledCode fails on any compiler message, and statements
-		/// after a break or an error are legal scripts that C# reports as unreachable.
-		/// </summary>
 		public void Print( Node tree )
 		{
-			_tw.WriteLine( "#pragma warning disable" );
 			PrintStatement( tree );
 		}
 
