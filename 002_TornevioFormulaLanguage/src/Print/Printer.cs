@@ -165,6 +165,8 @@ namespace Tornevio.FormulaLanguage.Print
 					else
 						_tw.WriteLine( ";" );
 				};
+			// A closing brace ends its line, or is followed by a space on one line.
+			Action printEndOfBlock = () => _tw.Write( indentation < 0? " ": _tw.NewLine );
 
 			switch ( node.Name )
 			{
@@ -196,7 +198,7 @@ namespace Tornevio.FormulaLanguage.Print
 				{
 					PrintConditionalHeader( node, indentation, allowSpaces );
 					if ( PrintBlock( (Node)node.Children[1], indentation, allowSpaces ) )
-						_tw.Write( indentation < 0? " ": _tw.NewLine );
+						printEndOfBlock();
 					break;
 				}
 			case NodeName.IfElse:
@@ -218,13 +220,13 @@ namespace Tornevio.FormulaLanguage.Print
 					// An else followed by if or if-else stays on the same line as "else if"
 					// instead of being indented as a new block.
 					if ( PrintBlock( block2, indentation, allowSpaces, sequence: block2.Name == NodeName.If || block2.Name == NodeName.IfElse ) )
-						_tw.Write( indentation < 0? " ": _tw.NewLine );
+						printEndOfBlock();
 					break;
 				}
 			case NodeName.While:
 				PrintConditionalHeader( node, indentation, allowSpaces );
 				if ( PrintBlock( (Node)node.Children[1], indentation, allowSpaces ) )
-					_tw.Write( indentation < 0? " ": _tw.NewLine );
+					printEndOfBlock();
 				break;
 			case NodeName.Assign:
 				// The target is wrapped as an identifier node so it gets the same quoting rules as
