@@ -17,7 +17,7 @@ namespace ImmutableCollections
         [ProtoContract]
         public abstract class T
         {
-            // Op√©ration de recherche
+            // Lookup operations
             public abstract TV this[TK k] { get; }
             public abstract bool ContainsKey(TK k);
             public abstract bool TryGetValue(TK k, out TV x);
@@ -70,7 +70,7 @@ namespace ImmutableCollections
 
             public abstract StructTuple<T, bool> Blackify();
 
-            // Fonctions de construction
+            // Building helpers
             public abstract bool ColorIsBlack();
 
             /// <summary>
@@ -465,20 +465,20 @@ namespace ImmutableCollections
                 var x = Element;
                 var r = Right;
 
-                // L'√©l√©ment est √† gauche
+                // The key is on the left
                 var comparison = k.CompareTo(x.Item1);
                 if (comparison < 0)
                 {
-                    // On supprime l'√©l√©ment de l'arbre de gauche
+                    // Remove the key from the left subtree
                     var rem = l.RemoveAux(k);
                     l = rem.Item1;
-                    // S'il n'a pas √©t√© retir√©, retourner l'arbre s√©lectionn√©
+                    // If nothing was removed, return this tree as it is
                     if (!rem.Item3)
                         return StructTuple.Create<T, bool, bool>(this, false, false);
-                    // Si un noeud noir a √©t√© retir√©, on propage l'erreur
+                    // If a black node was removed, pass the lost black level up
                     if (rem.Item2)
                         return Node.SignalModified(Node.UnbalancedRight(false, l, x, (Node) r));
-                    // Sinon on reconstruit la branche Red
+                    // Otherwise rebuild the red node
                     return StructTuple.Create<T, bool, bool>(new RedNode(l, x, r), false, true);
                 }
                 if (comparison > 0)
@@ -491,18 +491,18 @@ namespace ImmutableCollections
                         return Node.SignalModified(Node.UnbalancedLeft(false, (Node) l, x, r));
                     return StructTuple.Create<T, bool, bool>(new RedNode(l, x, r), false, true);
                 }
-                // S'il y a un neoud blanc √† droite, on le retire
+                // If there is a node on the right, its minimum takes this element's place
                 if (r is Node)
                 {
                     var rem = ((Node)r).RemoveMin();
                     r = rem.Item1;
                     x = rem.Item2;
-                    // S'il n'a pas √©t√© retir√© on reconstruit la branche Red
+                    // If no black level was lost, rebuild the red node
                     if (!rem.Item3)
                         return StructTuple.Create<T, bool, bool>(new RedNode(l, x, r), false, true);
                     return Node.SignalModified(Node.UnbalancedLeft(false, (Node) l, x, r));
                 }
-                // Sinon c'est un espace libre
+                // Otherwise the right side is empty
                 return StructTuple.Create<T, bool, bool>(l, false, true);
             }
 
@@ -510,7 +510,7 @@ namespace ImmutableCollections
             {
                 var lefT = Left as BlackNode;
                 var element = Element;
-                // Si le noeud est libre
+                // If the left child is empty, this node is the minimum
                 if (lefT == null)
                     return StructTuple.Create<T, StructTuple<TK, TV>, bool>(Right, element, false);
                 var rem = lefT.RemoveMin();
@@ -628,17 +628,17 @@ namespace ImmutableCollections
                 var x = Element;
                 var r = Right;
                 
-                // L'√©l√©ment est √† gauche
+                // The key is on the left
                 var comparison = k.CompareTo(x.Item1);
                 if (comparison < 0)
                 {
-                    // On supprime l'√©l√©ment de l'arbre de gauche
+                    // Remove the key from the left subtree
                     var rem = l.RemoveAux(k);
                     l = rem.Item1;
-                    // S'il n'a pas √©t√© retir√©, retourner l'arbre s√©lectionn√©
+                    // If nothing was removed, return this tree as it is
                     if (!rem.Item3)
                         return StructTuple.Create<T, bool, bool>(this, false, false);
-                    // Si un noeud noir a √©t√© retir√©, on propage l'erreur
+                    // If a black node was removed, pass the lost black level up
                     if (rem.Item2)
                         return Node.SignalModified(Node.UnbalancedRight(true, l, x, (Node)r));
                     return StructTuple.Create<T, bool, bool>(new BlackNode(l, x, r), false, true);
@@ -653,7 +653,7 @@ namespace ImmutableCollections
                         return Node.SignalModified(Node.UnbalancedLeft(true, (Node) l, x, r));
                     return StructTuple.Create<T, bool, bool>(new BlackNode(l, x, r), false, true);
                 }
-                // S'il y a un enfant √† droite, on le r√©cup√®re
+                // If there is a right child, its minimum takes this element's place
                 if (r is Node)
                 {
                     var rem = ((Node)r).RemoveMin();
@@ -663,7 +663,7 @@ namespace ImmutableCollections
                         return StructTuple.Create<T, bool, bool>(new BlackNode(l, x, r), false, true);
                     return Node.SignalModified(Node.UnbalancedLeft(true, (Node) l, x, r));
                 }
-                // Sinon c'est un espace libre
+                // Otherwise the right side is empty
                 return Node.SignalModified(l.Blackify());
             }
 

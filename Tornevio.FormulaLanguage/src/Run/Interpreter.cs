@@ -108,7 +108,7 @@ public class Interpreter
 
         return node switch
         {
-            // 算術
+            // Arithmetic
             {Name: NodeName.Add} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) + (double) EvalExpr(node.Children[1], ref nbOperations, tw),
             {Name: NodeName.Sub} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) - (double) EvalExpr(node.Children[1], ref nbOperations, tw),
             {Name: NodeName.Mul} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) * (double) EvalExpr(node.Children[1], ref nbOperations, tw),
@@ -142,16 +142,16 @@ public class Interpreter
             {Name: NodeName.Tanh} => Math.Tanh((double) EvalExpr(node.Children[0], ref nbOperations, tw)),
             {Name: NodeName.Truncate} => Math.Truncate((double) EvalExpr(node.Children[0], ref nbOperations, tw)),
             
-            // 変数
+            // Variables
             {Name: NodeName.Identifier} => GetIdentifierValue(node),
             {Name: NodeName.Call} => CallFunction(node, ref nbOperations, tw),
             
-            // 論理
+            // Logic
             {Name: NodeName.Not} => !(bool) EvalExpr(node.Children[0], ref nbOperations, tw),
             {Name: NodeName.Or} => (bool) EvalExpr(node.Children[0], ref nbOperations, tw) || (bool) EvalExpr(node.Children[1], ref nbOperations, tw),
             {Name: NodeName.And} => (bool) EvalExpr(node.Children[0], ref nbOperations, tw) && (bool) EvalExpr(node.Children[1], ref nbOperations, tw),
             
-            // 比較
+            // Comparison
             {Name: NodeName.Lt} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) < (double) EvalExpr(node.Children[1], ref nbOperations, tw),
             {Name: NodeName.Gt} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) > (double) EvalExpr(node.Children[1], ref nbOperations, tw),
             {Name: NodeName.Le} => (double) EvalExpr(node.Children[0], ref nbOperations, tw) <= (double) EvalExpr(node.Children[1], ref nbOperations, tw),
@@ -243,12 +243,12 @@ public class Interpreter
     /// </summary>
     private class Break : Exception
     {
-        // 特に複雑なことはしない
+        // Nothing special
     }
 
     private class Continue : Exception
     {
-        // 特に複雑なことはしない
+        // Nothing special
     }
 
     /// <summary>
@@ -259,7 +259,7 @@ public class Interpreter
     /// </summary>
     private void RunPrivate(Node tree, ref int nbOperations, TextWriter tw)
     {
-        // 制約チェック
+        // Limit check
         if (nbOperations++ >= _maxNbOperations)
         {
             throw new ComputationTooLongException(_maxNbOperations);
