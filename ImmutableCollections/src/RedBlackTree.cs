@@ -21,8 +21,8 @@ namespace ImmutableCollections
 			public T Add(TK kx) { return AddAux(kx).Blackify().Item1; }
 			public StructTuple<T, SetResult> Set(TK kx)
 			{
-				var nbm = SetAux(kx);
-				return StructTuple.Create(nbm.Item1.Blackify().Item1, nbm.Item2);
+				var setAux = SetAux(kx);
+				return StructTuple.Create(setAux.Item1.Blackify().Item1, setAux.Item2);
 			}
 			/// <summary>
 			/// The height-loss flag is dropped here because a root can shrink in black height
@@ -30,8 +30,8 @@ namespace ImmutableCollections
 			/// </summary>
 			public StructTuple<T, bool> Remove(TK k)
 			{
-				var trem = RemoveAux(k);
-				return StructTuple.Create(trem.Item1, trem.Item3);
+				var removed = RemoveAux(k);
+				return StructTuple.Create(removed.Item1, removed.Item3);
 			}
 
 			public abstract int Count { get; }
@@ -220,13 +220,10 @@ namespace ImmutableCollections
 			{
 				if (l is RedNode)
 				{
-					Node rn = (Node)l.Right; T rnl = l.Left; TK rnk = l.Key;
-					T rnrl = rn.Left; TK rnkk = rn.Key; T rnrr = rn.Right;
-					TK k = key; T r = right;
-					return StructTuple.Create((T)new BlackNode(rnl, rnk, BalanceLeft(new RedNode(rnrl, rnkk, rnrr), k, r)), false);
+					Node lr = (Node)l.Right;
+					return StructTuple.Create((T)new BlackNode(l.Left, l.Key, BalanceLeft(new RedNode(lr.Left, lr.Key, lr.Right), key, right)), false);
 				}
-				T l2 = l.Left; TK k2 = l.Key; T r2 = l.Right; TK key2 = key; T right2 = right;
-				return StructTuple.Create((T)BalanceLeft(new RedNode(l2, k2, r2), key2, right2), isBlack);
+				return StructTuple.Create((T)BalanceLeft(new RedNode(l.Left, l.Key, l.Right), key, right), isBlack);
 			}
 			/// <summary>
 			/// UnbalancedRight is the mirror case, used when the left side has lost one black
@@ -236,14 +233,12 @@ namespace ImmutableCollections
 			{
 				if (r is RedNode)
 				{
-					Node rn = (Node)r.Left; T l = left; TK k = key; T rnl = rn.Left;
-					TK rnk = rn.Key; T rnr = rn.Right; TK rk = r.Key; T rr = r.Right;
-					return StructTuple.Create((T)new BlackNode(BalanceRight(l, k, new RedNode(rnl, rnk, rnr)), rk, rr), false);
+					Node rl = (Node)r.Left;
+					return StructTuple.Create((T)new BlackNode(BalanceRight(left, key, new RedNode(rl.Left, rl.Key, rl.Right)), r.Key, r.Right), false);
 				}
 				else
 				{
-					T l2 = left; TK key2 = key; T rl = r.Left; TK rk2 = r.Key; T rr2 = r.Right;
-					return StructTuple.Create((T)BalanceRight(l2, key2, new RedNode(rl, rk2, rr2)), isBlack);
+					return StructTuple.Create((T)BalanceRight(left, key, new RedNode(r.Left, r.Key, r.Right)), isBlack);
 				}
 			}
 		}
@@ -380,20 +375,20 @@ namespace ImmutableCollections
 			}
 			public override StructTuple<T, TK, bool> RemoveMin()
 			{
-				Node l = Left as Node; Node right = Right as Node; TK mink = Key;
+				Node l = Left as Node; Node right = Right as Node; TK key = Key;
 				if (l == null)
 				{
 					// A black leaf leaves Empty behind, so this path is now one black node short.
-					if (right == null) return StructTuple.Create((T)Empty.Instance, mink, true);
+					if (right == null) return StructTuple.Create((T)Empty.Instance, key, true);
 					// A lone red right child becomes black in this node's place, so the black
 					// height is unchanged.
-					return StructTuple.Create((T)new BlackNode(right.Left, right.Key, right.Right), mink, false);
+					return StructTuple.Create((T)new BlackNode(right.Left, right.Key, right.Right), key, false);
 				}
 				var r = l.RemoveMin();
-				T left = r.Item1; TK k = r.Item2; bool b = r.Item3;
-				if (!b) return StructTuple.Create((T)new BlackNode(left, mink, Right), k, false);
-				var i = UnbalancedRight(true, left, mink, (Node)Right);
-				return StructTuple.Create(i.Item1, k, i.Item2);
+				T left = r.Item1; TK mink = r.Item2; bool shorter = r.Item3;
+				if (!shorter) return StructTuple.Create((T)new BlackNode(left, key, Right), mink, false);
+				var i = UnbalancedRight(true, left, key, (Node)Right);
+				return StructTuple.Create(i.Item1, mink, i.Item2);
 			}
 			public override StructTuple<T, bool> Blackify() { return StructTuple.Create((T)this, true); }
 			public override bool ColorIsBlack() { return true; }

@@ -508,23 +508,22 @@ namespace ImmutableCollections
 
             public override StructTuple<T, StructTuple<TK, TV>, bool> RemoveMin()
             {
-                var lefT = Left as BlackNode;
+                var left = Left as BlackNode;
                 var element = Element;
                 // If the left child is empty, this node is the minimum
-                if (lefT == null)
+                if (left == null)
                     return StructTuple.Create<T, StructTuple<TK, TV>, bool>(Right, element, false);
-                var rem = lefT.RemoveMin();
+                var rem = left.RemoveMin();
                 var newLeft = rem.Item1;
-                var r = rem.Item2;
+                var min = rem.Item2;
                 if (!rem.Item3)
                 {
-                    var elt = new RedNode(newLeft, element, Right);
-                    return StructTuple.Create<T, StructTuple<TK, TV>, bool>(elt, r, false);
+                    return StructTuple.Create<T, StructTuple<TK, TV>, bool>(new RedNode(newLeft, element, Right), min, false);
                 }
                 // Right is black here because the red node's children are black, so the cast to
                 // Node holds whenever a deficit can arise.
-                var seed = Node.UnbalancedRight(false, newLeft, element, (Node)Right);
-                return StructTuple.Create<T, StructTuple<TK, TV>, bool>(seed.Item1, r, seed.Item2);
+                var rebalanced = Node.UnbalancedRight(false, newLeft, element, (Node)Right);
+                return StructTuple.Create<T, StructTuple<TK, TV>, bool>(rebalanced.Item1, min, rebalanced.Item2);
             }
 
             /// <summary>
@@ -685,12 +684,12 @@ namespace ImmutableCollections
                 }
                 var removeMin = leftN.RemoveMin();
                 var newLeft = removeMin.Item1;
-                var result = removeMin.Item2;
+                var min = removeMin.Item2;
                 var unbalanced = removeMin.Item3;
                 if (!unbalanced)
-                    return StructTuple.Create(new BlackNode(newLeft, element, Right) as T, result, false);
-                var t = Node.UnbalancedRight(true, newLeft, element, (Node)Right);
-                return StructTuple.Create<T, StructTuple<TK,TV>, bool>(t.Item1, result, t.Item2);
+                    return StructTuple.Create(new BlackNode(newLeft, element, Right) as T, min, false);
+                var rebalanced = Node.UnbalancedRight(true, newLeft, element, (Node)Right);
+                return StructTuple.Create<T, StructTuple<TK,TV>, bool>(rebalanced.Item1, min, rebalanced.Item2);
             }
 
             /// <summary>
