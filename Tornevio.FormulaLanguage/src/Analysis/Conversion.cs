@@ -37,39 +37,39 @@ namespace Tornevio.FormulaLanguage.Analysis
             {
                 case NodeName.Conditional:
                     {
-                        var t3 = flowchart.AddNode(node.Children[0]);
-                        flowchart = t3.Item1;
-                        NodeId id3 = t3.Item2;
+                        var condition = flowchart.AddNode(node.Children[0]);
+                        flowchart = condition.Item1;
+                        NodeId conditionId = condition.Item2;
                         // Incoming edges move to the condition step, which then branches to the
                         // true and false expressions.
-                        flowchart = flowchart.MoveFocusTo(id, id3).RemoveNode(id);
-                        var t4 = flowchart.AddNode(node.Children[1]);
-                        flowchart = t4.Item1;
-                        NodeId id4 = t4.Item2;
-                        flowchart = flowchart.AddEdge(id3, id4);
+                        flowchart = flowchart.MoveFocusTo(id, conditionId).RemoveNode(id);
+                        var whenTrue = flowchart.AddNode(node.Children[1]);
+                        flowchart = whenTrue.Item1;
+                        NodeId whenTrueId = whenTrue.Item2;
+                        flowchart = flowchart.AddEdge(conditionId, whenTrueId);
                         // Both arms lead to every original successor, so a conditional inside a
                         // branching condition keeps both exits.
-                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(id4, c));
-                        flowchart = flowchart.ExpandExpression(id4);
-                        var t5 = flowchart.AddNode(node.Children[2]);
-                        flowchart = t5.Item1;
-                        NodeId id5 = t5.Item2;
-                        flowchart = flowchart.AddEdge(id3, id5);
-                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(id5, c));
-                        flowchart = flowchart.ExpandExpression(id5);
-                        return flowchart.ExpandExpression(id3);
+                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(whenTrueId, c));
+                        flowchart = flowchart.ExpandExpression(whenTrueId);
+                        var whenFalse = flowchart.AddNode(node.Children[2]);
+                        flowchart = whenFalse.Item1;
+                        NodeId whenFalseId = whenFalse.Item2;
+                        flowchart = flowchart.AddEdge(conditionId, whenFalseId);
+                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(whenFalseId, c));
+                        flowchart = flowchart.ExpandExpression(whenFalseId);
+                        return flowchart.ExpandExpression(conditionId);
                     }
                 // Short-circuit logic: the left operand may skip the right one and go straight to
                 // a successor.
                 case NodeName.Or:
                 case NodeName.And:
-                    var t1 = flowchart.AddNode(node.Children[0]);
-                    flowchart = t1.Item1;
-                    NodeId id1 = t1.Item2;
-                    var t2 = flowchart.AddNode((node.Children)[1]);
-                    flowchart = t2.Item1;
-                    NodeId id2 = t2.Item2;
-                    flowchart = flowchart.MoveFocusTo(id, id1).RemoveNode(id);
+                    var left = flowchart.AddNode(node.Children[0]);
+                    flowchart = left.Item1;
+                    NodeId leftId = left.Item2;
+                    var right = flowchart.AddNode(node.Children[1]);
+                    flowchart = right.Item1;
+                    NodeId rightId = right.Item2;
+                    flowchart = flowchart.MoveFocusTo(id, leftId).RemoveNode(id);
                     // With one successor both edges join there. And puts the right-operand edge
                     // first, Or puts it second, so edge order records which outcome evaluates the
                     // right operand.
@@ -78,21 +78,21 @@ namespace Tornevio.FormulaLanguage.Analysis
                         NodeId parent = parents[0];
                         flowchart =
                             node.Name == NodeName.And
-                            ? flowchart.AddEdge(id1, id2).AddEdge(id1, parent)
-                            : flowchart.AddEdge(id1, parent).AddEdge(id1, id2);
-                        flowchart = flowchart.AddEdge(id2, parent);
+                            ? flowchart.AddEdge(leftId, rightId).AddEdge(leftId, parent)
+                            : flowchart.AddEdge(leftId, parent).AddEdge(leftId, rightId);
+                        flowchart = flowchart.AddEdge(rightId, parent);
                     }
                     else if (parents.Count == 2)
                     {
                         flowchart =
                             node.Name == NodeName.And
-                            ? flowchart.AddEdge(id1, id2).AddEdge(id1, parents[1])
-                            : flowchart.AddEdge(id1, parents[0]).AddEdge(id1, id2);
-                        flowchart = flowchart.AddEdge(id2, parents[0]).AddEdge(id2, parents[1]);
+                            ? flowchart.AddEdge(leftId, rightId).AddEdge(leftId, parents[1])
+                            : flowchart.AddEdge(leftId, parents[0]).AddEdge(leftId, rightId);
+                        flowchart = flowchart.AddEdge(rightId, parents[0]).AddEdge(rightId, parents[1]);
                     }
                     else
                         throw new Exception();
-                    return flowchart.ExpandExpression(id1).ExpandExpression(id2);
+                    return flowchart.ExpandExpression(leftId).ExpandExpression(rightId);
                 default:
                     List<NodeId> ids = new List<NodeId>(node.Children.Count);
                     var array = node.Children.ToArray();
@@ -171,35 +171,35 @@ namespace Tornevio.FormulaLanguage.Analysis
                 case NodeName.While:
                     // A fresh copy of the node holds the branch, so the original id can be removed
                     // after its incoming edges are moved.
-                    Tuple<Flowchart<Node>, NodeId> t0 = flowchart.AddNode(node);
-                    flowchart = t0.Item1;
-                    NodeId id1 = t0.Item2;
-                    flowchart = flowchart.MoveFocusTo(id, id1).RemoveNode(id);
-                    Tuple<Flowchart<Node>, NodeId> t1 = flowchart.AddNode((Node)((IList<ITree>)node.Children)[1]);
-                    flowchart = t1.Item1;
-                    NodeId id2 = t1.Item2;
+                    Tuple<Flowchart<Node>, NodeId> branch = flowchart.AddNode(node);
+                    flowchart = branch.Item1;
+                    NodeId branchId = branch.Item2;
+                    flowchart = flowchart.MoveFocusTo(id, branchId).RemoveNode(id);
+                    Tuple<Flowchart<Node>, NodeId> body = flowchart.AddNode((Node)node.Children[1]);
+                    flowchart = body.Item1;
+                    NodeId bodyId = body.Item2;
                     // The body edge is added first, so successor index 0 means "condition true"
                     // for Break and for Simplify.
-                    flowchart = flowchart.AddEdge(id1, id2);
+                    flowchart = flowchart.AddEdge(branchId, bodyId);
                     // If and While fall through to the successors when the condition is false;
                     // IfElse takes its else branch instead.
                     if (node.Name != NodeName.IfElse)
-                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(id1, c));
+                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(branchId, c));
                     // A loop body returns to the loop node, unless whileNoLoop is set, in which
                     // case it continues to the loop's successors.
                     flowchart =
                         node.Name == NodeName.While && !whileNoLoop
-                        ? flowchart.AddEdge(id2, id1)
-                        : parents.Aggregate(flowchart, (f, c) => f.AddEdge(id2, c));
-                    flowchart = flowchart.Expand(id2, node.Name == NodeName.While ? new NodeId?(id1) : parentWhile, whileNoLoop);
+                        ? flowchart.AddEdge(bodyId, branchId)
+                        : parents.Aggregate(flowchart, (f, c) => f.AddEdge(bodyId, c));
+                    flowchart = flowchart.Expand(bodyId, node.Name == NodeName.While ? new NodeId?(branchId) : parentWhile, whileNoLoop);
                     if (node.Name == NodeName.IfElse)
                     {
-                        var t2 = flowchart.AddNode((Node)((IList<ITree>)node.Children)[2]);
-                        flowchart = t2.Item1;
-                        NodeId id3 = t2.Item2;
-                        flowchart = flowchart.AddEdge(id1, id3);
-                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(id3, c));
-                        flowchart = flowchart.Expand(id3, parentWhile, whileNoLoop);
+                        var elseBody = flowchart.AddNode((Node)node.Children[2]);
+                        flowchart = elseBody.Item1;
+                        NodeId elseBodyId = elseBody.Item2;
+                        flowchart = flowchart.AddEdge(branchId, elseBodyId);
+                        flowchart = parents.Aggregate(flowchart, (f, c) => f.AddEdge(elseBodyId, c));
+                        flowchart = flowchart.Expand(elseBodyId, parentWhile, whileNoLoop);
                     }
                     return flowchart;
                 default:
@@ -213,12 +213,12 @@ namespace Tornevio.FormulaLanguage.Analysis
         /// </summary>
         public static Flowchart<Node> ToFlowchart(this Node node, bool whileNoLoop)
         {
-            var t1 = Flowchart<Node>.Empty.AddNode(node);
+            var root = Flowchart<Node>.Empty.AddNode(node);
 
-            return t1.Item1
-                .AddEdge(NodeId.StartNode, t1.Item2)
-                .AddEdge(t1.Item2, NodeId.EndNode)
-                .Expand(t1.Item2, null, whileNoLoop)
+            return root.Item1
+                .AddEdge(NodeId.StartNode, root.Item2)
+                .AddEdge(root.Item2, NodeId.EndNode)
+                .Expand(root.Item2, null, whileNoLoop)
                 .Simplify();
         }
 
@@ -228,7 +228,7 @@ namespace Tornevio.FormulaLanguage.Analysis
         /// </summary>
         public static Flowchart<ITree> AddEvaluationNodes(this Flowchart<Node> flowchart)
         {
-            var flowchart2 =
+            var evaluationFlowchart =
                 flowchart.Map<ITree>(n => n);
             foreach (KeyValuePair<NodeId, Node> pair in flowchart.Nodes)
             {
@@ -251,15 +251,15 @@ namespace Tornevio.FormulaLanguage.Analysis
                     default:
                         continue;
                 }
-                var t = flowchart2.AddNode(node.Children[index]);
-                flowchart2 = t.Item1;
-                NodeId id2 = t.Item2;
+                var evaluation = evaluationFlowchart.AddNode(node.Children[index]);
+                evaluationFlowchart = evaluation.Item1;
+                NodeId evaluationId = evaluation.Item2;
                 // The expression step takes the statement's incoming edges and then flows into the
                 // statement itself.
-                flowchart2 = flowchart2.MoveFocusTo(id, id2).AddEdge(id2, id);
-                flowchart2 = flowchart2.ExpandExpression(id2);
+                evaluationFlowchart = evaluationFlowchart.MoveFocusTo(id, evaluationId).AddEdge(evaluationId, id);
+                evaluationFlowchart = evaluationFlowchart.ExpandExpression(evaluationId);
             }
-            return flowchart2;
+            return evaluationFlowchart;
         }
 
 

@@ -235,7 +235,7 @@ namespace Tornevio.FormulaLanguage.Analysis
                 for (int i = 0; i < Children[k].Count; i++)
                 {
                     var c = Children[k][i];
-                    tw.WriteLine(c == NodeId.EndNode ? "node{0} -> end{2}" : "node{0} -> node{1}{2}", k, (NodeId) c,
+                    tw.WriteLine(c == NodeId.EndNode ? "node{0} -> end{2}" : "node{0} -> node{1}{2}", k, c,
                         Children[k].Count == 1 ? "" : $" [label=\"{(char)('a'+i)}\"]");
                 }
             }

@@ -64,10 +64,10 @@ namespace Tornevio.FormulaLanguage.Analysis
                     if (getProcedure == null)
                         return assignments;
                     var name = node.AsIdentifier();
-                    var unused = alreadyExplored.Add(name);
-                    if (!unused.Item2)
+                    var explored = alreadyExplored.Add(name);
+                    if (!explored.Item2)
                         return assignments;
-                    alreadyExplored = unused.Item1;
+                    alreadyExplored = explored.Item1;
                     var flowchart = getProcedure(node.AsIdentifier());
                     if (flowchart == null)
                         return assignments;
@@ -112,10 +112,10 @@ namespace Tornevio.FormulaLanguage.Analysis
                     if (getProcedure == null)
                         return new VariableUse[0];
                     var name = node.AsIdentifier();
-                    var unused = alreadyExplored.Add(name);
-                    if (!unused.Item2)
+                    var explored = alreadyExplored.Add(name);
+                    if (!explored.Item2)
                         return new VariableUse[0];
-                    alreadyExplored = unused.Item1;
+                    alreadyExplored = explored.Item1;
                     var flowchart = getProcedure(name);
                     if (flowchart != null)
                         return GetVariableUses(flowchart, getProcedure, getInput(), alreadyExplored);

@@ -56,21 +56,21 @@ namespace Tornevio.FormulaLanguage.Analysis
 					var called = node.AsIdentifier();
 					// Add returns the new set and whether the name was new. A procedure already on
 					// the set is skipped, which stops endless recursion.
-					var e = alreadyExplored.Add(called);
-					if (!e.Item2)
+					var explored = alreadyExplored.Add(called);
+					if (!explored.Item2)
 					{
 						return uses;
 					}
-					alreadyExplored = e.Item1;
+					alreadyExplored = explored.Item1;
 					var procedure = getProcedure(called);
 					if (procedure == null)
 					{
 						return uses;
 					}
-					var uses2 = DataflowAnalysis.Backward(procedure, (a, n) => Transfer(a, n, getProcedure, alreadyExplored), Join, uses);
+					var calleeUses = DataflowAnalysis.Backward(procedure, (a, n) => Transfer(a, n, getProcedure, alreadyExplored), Join, uses);
 					// The callee ends in the state after the call, so its entry state tells what is
 					// read, inside it or after it, before being assigned again.
-					return Join(procedure.Children[NodeId.StartNode].Select(p => uses2[p]));
+					return Join(procedure.Children[NodeId.StartNode].Select(p => calleeUses[p]));
 				// An assignment ends the life of the value before it.
 				case NodeName.Assign:
 					return uses.Remove(node.Children[0].AsString()).Item1;
@@ -110,12 +110,12 @@ namespace Tornevio.FormulaLanguage.Analysis
 						break;
 					}
 					var called = node.AsIdentifier();
-					var e = alreadyExplored.Add(called);
-					if (!e.Item2)
+					var explored = alreadyExplored.Add(called);
+					if (!explored.Item2)
 					{
 						break;
 					}
-					alreadyExplored = e.Item1;
+					alreadyExplored = explored.Item1;
 					var procedure = getProcedure(called);
 					if (procedure != null)
 					{

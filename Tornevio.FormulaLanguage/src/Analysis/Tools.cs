@@ -10,11 +10,11 @@ namespace Tornevio.FormulaLanguage.Analysis
         /// </summary>
         public static ConditionValue AnalyseCondition(this ITree tree)
         {
-            var tree2 = tree.ToProposition();
-            if (!tree2.ToCnf().IsSatisfiable())
+            var proposition = tree.ToProposition();
+            if (!proposition.ToCnf().IsSatisfiable())
                 return ConditionValue.AlwaysFalse;
             // If the negation can never be satisfied, the condition holds in every case.
-            if (!new Not<ITree>(tree2).ToCnf().IsSatisfiable())
+            if (!new Not<ITree>(proposition).ToCnf().IsSatisfiable())
                 return ConditionValue.AlwaysTrue;
             return ConditionValue.Unknown;
         }
