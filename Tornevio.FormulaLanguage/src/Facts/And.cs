@@ -37,7 +37,7 @@ namespace Tornevio.FormulaLanguage.Facts
 
             var knowledge = knownFacts.GetChildrenCnf();
             // Each literal of the first known clause is tried in turn as the case that holds.
-            var people = knowledge.Take(1).First().Children;
+            var caseLiterals = knowledge.First().Children;
             var otherKnownFacts = new And<TLiteral>(knowledge.Skip(1));
 
             var children = GetChildrenCnf();
@@ -48,7 +48,7 @@ namespace Tornevio.FormulaLanguage.Facts
             // literal unless each case that is not false holds the clause or has its literal in it.
             // A clause that contains another one adds nothing. With every case false the facts rule
             // this formula out: false.
-            var cases = people.Select(literal => Tuple.Create(literal,
+            var cases = caseLiterals.Select(literal => Tuple.Create(literal,
                new And<TLiteral>(Children.Add(literal.ToCnf().Children.First()).Item1).IsSatisfiable()
                    ? UnitPropagate(children, literal).SimplifyCnfKnowing(otherKnownFacts).GetChildrenCnf().ToList()
                    : new List<Or<TLiteral>> { new Or<TLiteral>() })).ToList();
@@ -93,9 +93,9 @@ namespace Tornevio.FormulaLanguage.Facts
             var pure = GetPureLiterals(literals);
             // A pure literal can be set true, which satisfies every clause containing it. Only
             // clauses without any pure literal are kept.
-            var containsClauseOfPureLiteral = children.Where(c => !c.Children.Intersect(pure).Any());
+            var clausesWithoutPureLiteral = children.Where(c => !c.Children.Intersect(pure).Any());
             if (pure.Any())
-                return new And<TLiteral>(containsClauseOfPureLiteral).IsSatisfiable();
+                return new And<TLiteral>(clausesWithoutPureLiteral).IsSatisfiable();
 
             //Choose a literal-value assigment and return if all facts can be satisfied
             var L = literals.First();
