@@ -24,7 +24,7 @@ namespace Tornevio.FormulaLanguage.Compile
         /// touching it.
         /// </summary>
         private readonly Dictionary<string, FlVariant> _extra;
-#region 
+#region Constructors and public methods
 
         public ScriptStateCompiled(Type type, IDictionary<string, MethodInfo> methods, IDictionary<String, FieldInfo> fields, bool allowExtraVariables)
         {
@@ -179,9 +179,8 @@ namespace Tornevio.FormulaLanguage.Compile
             if (_fields.TryGetValue(item.Key, out fi))
             {
                 var value = (FlVariant?)fi.GetValue(_instance);
-                var value2 = item.Value;
                 // Nullable equality, so an unassigned field never matches an item's value.
-                return value == value2;
+                return value == item.Value;
             }
             return _extra != null && ((ICollection<KeyValuePair<string, FlVariant>>)_extra).Contains(item);
         }
@@ -201,9 +200,8 @@ namespace Tornevio.FormulaLanguage.Compile
             if (_fields.TryGetValue(item.Key, out fi))
             {
                 var value = (FlVariant?)fi.GetValue(_instance);
-                var value2 = item.Value;
                 // A pair is removed only when the stored value matches, as ICollection requires.
-                if (value != value2)
+                if (value != item.Value)
                 {
                     return false;
                 }
@@ -292,12 +290,12 @@ namespace Tornevio.FormulaLanguage.Compile
             FieldInfo fi;
             if (_fields.TryGetValue(key, out fi))
             {
-                var value1 = (FlVariant?) fi.GetValue(_instance);
-                if (value1 == null)
+                var stored = (FlVariant?) fi.GetValue(_instance);
+                if (stored == null)
                 {
                     return false;
                 }
-                value = value1.Value;
+                value = stored.Value;
                 return true;
             }
             return _extra != null && _extra.TryGetValue(key, out value);

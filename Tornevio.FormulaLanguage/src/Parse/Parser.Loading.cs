@@ -249,8 +249,7 @@ namespace Tornevio.FormulaLanguage.Parse
       }
       catch (FileNotFoundException)
       {
-        var ex = new FailedToLoadFileException(filename, location, path);
-        throw ex;
+        throw new FailedToLoadFileException(filename, location, path);
       }
     }
 

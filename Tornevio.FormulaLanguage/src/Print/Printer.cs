@@ -549,7 +549,7 @@ namespace Tornevio.FormulaLanguage.Print
 			// Brackets are needed when the child binds more loosely than its parent, or binds
 			// equally but sits on the side the operator does not associate to, e.g. the right
 			// operand of a left-associative "-" in a - (b - c).
-			return (Int32)parentPrecedence > (Int32)precedence || parentPrecedence == precedence && isWrongSideAssoc;
+			return parentPrecedence > precedence || parentPrecedence == precedence && isWrongSideAssoc;
 		}
 
 		private void HorPrintOperatorImage( NodeName name, String img, Boolean allowSpaces )

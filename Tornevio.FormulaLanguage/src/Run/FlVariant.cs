@@ -154,7 +154,7 @@ namespace Tornevio.FormulaLanguage.Run
             // Only whole numbers convert, e.g. 3.0 gives 3 while 3.5 throws. NaN also throws,
             // because it never equals the cast result.
             int value = (int) v._value;
-            if ((double)value != v._value)
+            if (value != v._value)
                 throw new Exception();
             return value;
         }

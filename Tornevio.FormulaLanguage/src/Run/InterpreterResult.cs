@@ -1,5 +1,3 @@
-using Tornevio.FormulaLanguage.Run;
-
 namespace Tornevio.FormulaLanguage.Run;
 
 /// <summary>

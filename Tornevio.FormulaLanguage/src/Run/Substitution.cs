@@ -112,8 +112,7 @@ namespace Tornevio.FormulaLanguage.Run
             var node = (Node)tree;
             if (node.Name != NodeName.Identifier)
             {
-                var newtree = new Node(node.Name, node.Children.Select(c => c.SubstituteVariablesWithTrees(values)));
-                return newtree;
+                return new Node(node.Name, node.Children.Select(c => c.SubstituteVariablesWithTrees(values)));
             }
             // A null result keeps the Identifier node, so unknown names pass through unchanged.
             return values(node.AsIdentifier()) ?? node;
@@ -333,12 +332,12 @@ namespace Tornevio.FormulaLanguage.Run
                 var c = node.Children[0];
                 var list = ((Node)node.Children[1]).InlineProcedures(procedures, usedVarNames);
                 node = new Node(node.Name, c, list);
-                var tu = c.ReplaceCalls(procedures, usedVarNames);
-                if (Equals(null, tu.Item2))
+                var replaced = c.ReplaceCalls(procedures, usedVarNames);
+                if (Equals(null, replaced.Item2))
                     return node;
-                c = tu.Item1;
-                list = MergeStatements(list, tu.Item2);
-                return MergeStatements(tu.Item2, new Node(NodeName.While, c, list));
+                c = replaced.Item1;
+                list = MergeStatements(list, replaced.Item2);
+                return MergeStatements(replaced.Item2, new Node(NodeName.While, c, list));
             }
             // A procedure call is replaced by the callee's body, without its trailing
             // ReturnResult. The callee is named as in ReplaceCalls.
@@ -511,12 +510,12 @@ namespace Tornevio.FormulaLanguage.Run
         {
             if (node.Name != NodeName.List)
                 throw new Exception();
-            var thelastIndex = node.Children.Count - 1;
-            if (node.Children[thelastIndex] is Leaf)
+            var lastIndex = node.Children.Count - 1;
+            if (node.Children[lastIndex] is Leaf)
                 throw new Exception();
-            var thelast = (Node)node.Children[thelastIndex];
+            var last = (Node)node.Children[lastIndex];
             var countToTake = node.Children.Count();
-            if (thelast.Name == NodeName.ReturnResult)
+            if (last.Name == NodeName.ReturnResult)
                 countToTake--;
             return node.Children.Take(countToTake);
         }
